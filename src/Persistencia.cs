@@ -1,5 +1,10 @@
 using System;
 
+[assembly: global::System.Data.Objects.DataClasses.EdmSchemaAttribute()]
+[assembly: global::System.Data.Objects.DataClasses.EdmRelationshipAttribute("TorbeBexModel", "FK_Pedidos_Clientes", "Cliente", global::System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(Persistencia.Cliente), "Pedido", global::System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Persistencia.Pedido), true)]
+[assembly: global::System.Data.Objects.DataClasses.EdmRelationshipAttribute("TorbeBexModel", "FK_Detalhes_Pedidos", "Pedidos", global::System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(Persistencia.Pedido), "Detalhes", global::System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Persistencia.Detalhe), true)]
+[assembly: global::System.Data.Objects.DataClasses.EdmRelationshipAttribute("TorbeBexModel", "FK_Detalhes_Produtos", "Produtos", global::System.Data.Metadata.Edm.RelationshipMultiplicity.One, typeof(Persistencia.Produto), "Detalhes", global::System.Data.Metadata.Edm.RelationshipMultiplicity.Many, typeof(Persistencia.Detalhe), true)]
+
 namespace Persistencia
 {
     #region Contextos
