@@ -36,6 +36,17 @@ namespace Exemplo
                 foreach (var detalhe in contexto.Detalhes.Where(d => d.pedidoid == 1))
                     Console.WriteLine("detalhe {0}: pedido {1}, produto {2}", detalhe.detalhesid, detalhe.pedidoid, detalhe.produtoid);
             }
+            // A fresh context reads the relations through the navigation properties (lazy loading).
+            using (var contexto = new TorbeBexEntities())
+            {
+                var cliente = contexto.Clientes.First(c => c.clienteid == 1);
+                foreach (var pedido in cliente.Pedidos)
+                {
+                    Console.WriteLine("{0} fez o pedido {1}:", pedido.Clientes.nome, pedido.pedidoid);
+                    foreach (var detalhe in pedido.Detalhes)
+                        Console.WriteLine("  detalhe {0}: {1} a {2}", detalhe.detalhesid, detalhe.Produto.nome, detalhe.Produto.preco);
+                }
+            }
             // Removes what it stored, so that it can run again.
             using (var contexto = new TorbeBexEntities())
             {

@@ -120,6 +120,57 @@ namespace Persistencia.Tests
         }
 
         [Fact]
+        public void RelacoesCarregamSobDemandaOuPorLoad()
+        {
+            Gravar();
+            using (var contexto = new TorbeBexEntities())
+            {
+                var cliente = contexto.Clientes.First(c => c.clienteid == 100);
+                var pedido = Assert.Single(cliente.Pedidos);
+                Assert.Same(cliente, pedido.Clientes);
+                var detalhes = pedido.Detalhes.OrderBy(d => d.detalhesid).ToList();
+                Assert.Equal(new[] { "Produto 100", "Produto 101" }, detalhes.Select(d => d.Produto.nome));
+                Assert.Same(pedido, detalhes[0].Pedido);
+                Assert.Same(detalhes[1], Assert.Single(detalhes[1].Produto.Detalhes));
+            }
+            using (var contexto = new TorbeBexEntities())
+            {
+                contexto.ContextOptions.LazyLoadingEnabled = false;
+                var detalhe = contexto.Detalhes.First(d => d.detalhesid == 100);
+                Assert.Null(detalhe.Pedido);
+                Assert.Null(detalhe.Produto);
+                detalhe.PedidoReference.Load();
+                detalhe.ProdutoReference.Load();
+                Assert.Equal("Produto 100", detalhe.Produto.nome);
+                var pedido = detalhe.Pedido;
+                Assert.Null(pedido.Clientes);
+                pedido.ClientesReference.Load();
+                Assert.Equal("Ana", pedido.Clientes.nome);
+                Assert.False(pedido.Detalhes.IsLoaded);
+                pedido.Detalhes.Load();
+                Assert.Equal(2, pedido.Detalhes.Count);
+            }
+        }
+
+        [Fact]
+        public void SerializaClienteComPedidos()
+        {
+            Gravar();
+            var serializador = new DataContractSerializer(typeof(Cliente));
+            var fluxo = new MemoryStream();
+            using (var contexto = new TorbeBexEntities())
+            {
+                serializador.WriteObject(fluxo, contexto.Clientes.First(c => c.clienteid == 100));
+            }
+            fluxo.Position = 0;
+            var cliente = (Cliente)serializador.ReadObject(fluxo);
+            Assert.Equal("Ana", cliente.nome);
+            var pedido = Assert.Single(cliente.Pedidos);
+            Assert.Same(cliente, pedido.Clientes);
+            Assert.Equal(new[] { 100, 101 }, pedido.Detalhes.Select(d => d.Produto.produtoid).OrderBy(id => id));
+        }
+
+        [Fact]
         public void DetalheDeProdutoInexistenteERecusadoENadaEGravado()
         {
             using (var contexto = new TorbeBexEntities())
