@@ -91,12 +91,10 @@ namespace PgProvider
             }
         }
 
+        // Only schema generation asks for store types; the jobs don't.
         public override TypeUsage GetStoreType(TypeUsage edmType)
         {
-            var kind = ((PrimitiveType)edmType.EdmType).PrimitiveTypeKind;
-            var store = StoreTypeNameToStorePrimitiveType.Values.FirstOrDefault(t => t.PrimitiveTypeKind == kind);
-            if (store == null) throw new NotSupportedException(kind.ToString());
-            return TypeUsage.CreateDefaultTypeUsage(store);
+            throw new NotSupportedException(edmType.EdmType.Name);
         }
     }
 
@@ -108,13 +106,12 @@ namespace PgProvider
         // One SELECT under construction; an input that can't be merged into it is wrapped as a subquery.
         sealed class Select
         {
-            internal string Columns = "*", From, Alias, Where, GroupBy, OrderBy, Limit;
+            internal string Columns = "*", From, Alias, Where, OrderBy, Limit;
 
             public override string ToString()
             {
                 return "SELECT " + Columns + " FROM " + From + (Where == null ? "" : " WHERE " + Where)
-                    + (GroupBy == null ? "" : " GROUP BY " + GroupBy) + (OrderBy == null ? "" : " ORDER BY " + OrderBy)
-                    + (Limit == null ? "" : " LIMIT " + Limit);
+                    + (OrderBy == null ? "" : " ORDER BY " + OrderBy) + (Limit == null ? "" : " LIMIT " + Limit);
             }
         }
 
@@ -173,7 +170,7 @@ namespace PgProvider
 
         static bool Plain(Select select)
         {
-            return select.Columns == "*" && select.GroupBy == null && select.Limit == null;
+            return select.Columns == "*" && select.Limit == null;
         }
 
         Select Query(DbExpression e)
@@ -203,17 +200,16 @@ namespace PgProvider
                     return select;
                 case DbExpressionKind.Project:
                     var project = (DbProjectExpression)e;
-                    select = Input(project.Input, s => s.Columns == "*" && s.GroupBy == null);
+                    select = Input(project.Input, s => s.Columns == "*");
                     select.Columns = Columns(project.Projection);
                     return select;
                 case DbExpressionKind.GroupBy:
+                    // Count() gives a GroupBy with no keys.
                     var groupBy = (DbGroupByExpression)e;
+                    if (groupBy.Keys.Count > 0) throw new NotSupportedException("GroupBy keys");
                     select = Input(groupBy.Input.Expression, groupBy.Input.VariableName, s => Plain(s) && s.OrderBy == null);
-                    var names = Row(groupBy.ResultType).Properties.Select(p => Quote(p.Name)).ToList();
-                    var keys = groupBy.Keys.Select(Scalar).ToList();
-                    var aggregates = groupBy.Aggregates.Select(Aggregate);
-                    select.Columns = string.Join(", ", keys.Concat(aggregates).Select((c, i) => c + " AS " + names[i]));
-                    if (keys.Count > 0) select.GroupBy = string.Join(", ", keys);
+                    var names = Row(groupBy.ResultType).Properties;
+                    select.Columns = string.Join(", ", groupBy.Aggregates.Select((a, i) => Aggregate(a) + " AS " + Quote(names[i].Name)));
                     return select;
                 default:
                     throw new NotSupportedException(e.ExpressionKind.ToString());
